@@ -53,10 +53,10 @@ namespace ValtaRix.CameraSensor
 
         internal void Draw(System.Drawing.Imaging.BitmapData bitmapData,System.Drawing.Color color)
         {
-            // The bitmapData and color arguments are not passed on. Each vector draws with its own
-            // renderer's settings.
             foreach (Vector item in vectorList)
             {
+                ((VectorRenderer)item.Renderer).bmpData = bitmapData;
+                ((VectorRenderer)item.Renderer).color = color;
                 item.Renderer.Draw();
             }
         }

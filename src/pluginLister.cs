@@ -34,9 +34,8 @@ namespace ValtaRix.CameraSensor
             string[] assfiles = Directory.GetFiles(folder, "*.dll");
             foreach (string pfile in assfiles)
             {
-                // The name is cut between the last backslash and the first ".dll". A folder or
-                // file name with ".dll" earlier in the path would give a wrong name.
-                string assemblyname = pfile.Substring(pfile.LastIndexOf(@"\") + 1, pfile.IndexOf(".dll") - pfile.LastIndexOf(@"\") - 1);
+                // The assembly name is the file's name without its folder and its extension.
+                string assemblyname = Path.GetFileNameWithoutExtension(pfile);
 
                 // The AForge libraries sit beside the program but hold no add-ins, so they are
                 // skipped.
