@@ -36,6 +36,7 @@ namespace ValtaRix.CameraSensor
             // 
             // videoControl1
             // 
+            this.videoControl1.AutoSize = true;
             this.videoControl1.Location = new System.Drawing.Point(0, 0);
             this.videoControl1.Name = "videoControl1";
             this.videoControl1.Size = new System.Drawing.Size(320, 269);
@@ -56,6 +57,8 @@ namespace ValtaRix.CameraSensor
             // CameraSensorGUI
             // 
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
+            this.AutoSize = true;
+            this.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(32)))), ((int)(((byte)(32)))), ((int)(((byte)(32)))));
             this.ClientSize = new System.Drawing.Size(934, 269);
             this.Controls.Add(this.pluginLister1);
