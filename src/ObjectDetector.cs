@@ -188,6 +188,11 @@ namespace ValtaRix.CameraSensor
                 // threw.
                 MessageBox.Show(ex.Message);
             }
+            finally
+            {
+                if (null != graphics)
+                    graphics.Dispose();
+            }
             return returnVal;
         }
     }

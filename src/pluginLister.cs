@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using System.IO;
@@ -19,7 +20,7 @@ namespace ValtaRix.CameraSensor
             {
                 // The designer also constructs this control. Loading the add-ins there would scan
                 // the designer's own folder.
-                if(!DesignMode)
+                if(LicenseManager.UsageMode != LicenseUsageMode.Designtime)
                     LoadPlugins();
             }
             catch { }
