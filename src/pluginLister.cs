@@ -46,16 +46,15 @@ namespace ValtaRix.CameraSensor
                 Type iplug = null;
                 try
                 {
-                    Assembly ses4Assembly = null;
                     // Loading is done by display name, not by path, so the file is found through
                     // the normal probing of the program folder.
-                    ses4Assembly = Assembly.Load(assemblyname);
-                    if (ses4Assembly != null)
+                    Assembly pluginAssembly = Assembly.Load(assemblyname);
+                    if (pluginAssembly != null)
                     {
 
                         // GetTypes throws when a dependency is missing. The outer catch then skips
                         // the whole library.
-                        Type[] types = ses4Assembly.GetTypes();
+                        Type[] types = pluginAssembly.GetTypes();
                         iplug = null;
                         for (int i = 0; i < types.Length; ++i)
                         {
@@ -71,16 +70,16 @@ namespace ValtaRix.CameraSensor
                                     {
                                         // Each matching type is created through its parameterless
                                         // constructor. One failure skips only that type.
-                                        PluginInteface.ICameraSensorPlugin number = (PluginInteface.ICameraSensorPlugin)Activator.CreateInstance(iplug);
+                                        PluginInteface.ICameraSensorPlugin plugin = (PluginInteface.ICameraSensorPlugin)Activator.CreateInstance(iplug);
 
-                                        if (number != null)
+                                        if (plugin != null)
                                         {
-                                            number.Host = this;
+                                            plugin.Host = this;
                                             // The list box entries and pluginIntefaceList are
                                             // filled in the same order, so a selected index maps
                                             // straight to its plugin.
-                                            pluginList.Items.Add(number.PluginName);
-                                            pluginIntefaceList.Add(number);
+                                            pluginList.Items.Add(plugin.PluginName);
+                                            pluginIntefaceList.Add(plugin);
                                         }
                                     }
                                 }
