@@ -51,7 +51,7 @@ namespace ValtaRix.CameraSensor
             base.MinObjectsHeight = 8;
             base.MinObjectsWidth = 8;
             this.motionDetector = new SimpleBackgroundModelingDetector(true, true);
-            this.detector = new MotionDetector(motionDetector, (IMotionProcessing)this);
+            this.detector = new MotionDetector(motionDetector, this);
         }
 
         public Rectangle GetOverallMotionRectangle()

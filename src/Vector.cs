@@ -22,7 +22,7 @@ namespace ValtaRix.CameraSensor
                                               rect.Top-120 + (rect.Height / 2));
             // Weight is the rect's share of the container area, e.g. 16x12 in 160x120 gives 0.01.
             // An empty container divides by zero and yields infinity or NaN.
-            Weight = (float)(rect.Width * rect.Height) / (float)(Container.Width * Container.Height);
+            Weight = (float)(rect.Width * rect.Height) / (Container.Width * Container.Height);
             Angle = 0;
             Group = null;
         }

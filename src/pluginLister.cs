@@ -129,7 +129,7 @@ namespace ValtaRix.CameraSensor
                         // Only one plugin's settings are docked at a time, so the previous one is
                         // removed first.
                         pluginSettingsDock.Controls.Clear();
-                        pluginSettingsDock.Controls.Add((UserControl)(plugin as UserControl));
+                        pluginSettingsDock.Controls.Add(plugin as UserControl);
                         (plugin as UserControl).Dock = DockStyle.Fill;
                         plugin.Show(pluginSettingsDock);
                     }
