@@ -11,7 +11,7 @@ namespace ValtaRix.CameraSensor
 
         public System.Drawing.PointF OverallGravityPoint = new System.Drawing.PointF(0, 0);
 
-        int CacheLevels = 3;
+        int CacheLevels = Globals.CacheLevels;
 
         public VectorListCache(int cacheLevels)
         {
